@@ -1,0 +1,25 @@
+using UnityEngine;
+
+/// <summary>
+/// Sets the scene skybox once, when the scene starts.
+/// </summary>
+public class MySky : MonoBehaviour
+{
+    public Material[] skyboxes;
+	// Use this for initialization
+	void Start () 
+    {
+        ChangeMySkybox();
+	}
+    void Update()
+    {
+
+    }
+
+    void ChangeMySkybox()
+    {
+        int maxind = Random.Range(0, skyboxes.Length -1);
+        RenderSettings.skybox = skyboxes[maxind];
+
+    }
+}
