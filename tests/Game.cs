@@ -19,6 +19,14 @@ static class Game
         var output = new StringWriter();
         Console.SetOut(output);
         Example.Start();
+        return output + Then(commands);
+    }
+
+    /// <summary>Types more commands and returns what they printed.</summary>
+    public static string Then(params string[] commands)
+    {
+        var output = new StringWriter();
+        Console.SetOut(output);
         foreach (var command in commands) Example.Run(command);
         return output.ToString();
     }
