@@ -18,7 +18,7 @@ public class MySky : MonoBehaviour
 
     void ChangeMySkybox()
     {
-        int maxind = Random.Range(0, skyboxes.Length -1);
+        int maxind = Random.Range(0, skyboxes.Length);
         RenderSettings.skybox = skyboxes[maxind];
 
     }
