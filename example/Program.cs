@@ -33,9 +33,6 @@ public static class Example
     {
         var words = line.Trim().Split(' ', 2);
         string command = words[0], argument = words.Length > 1 ? words[1] : "";
-        var car = Engine.objects.FirstOrDefault(o => o.name == "car");
-        var button = Engine.objects.SelectMany(o => o.GetComponents<MonoBehaviour>())
-            .FirstOrDefault(s => s.GetType().GetMethod(command, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly, Type.EmptyTypes) != null);
         if (command == "key" && Enum.TryParse(argument, out KeyCode key))
         {
             Engine.Press(key);
@@ -45,7 +42,8 @@ public static class Example
         {
             for (float passed = 0; passed < seconds; passed += FrameSeconds) Engine.Frame(FrameSeconds);
         }
-        else if ((command == "trigger" || command == "hit") && car != null && argument != "")
+        else if ((command == "trigger" || command == "hit") && argument != ""
+            && Engine.objects.FirstOrDefault(o => o.name == "car") is GameObject car)
         {
             var other = new GameObject(argument) { tag = argument };
             if (command == "hit")
@@ -59,7 +57,8 @@ public static class Example
             GameObject.Destroy(other);
             Engine.Frame(FrameSeconds);
         }
-        else if (button != null)
+        else if (Engine.objects.SelectMany(o => o.GetComponents<MonoBehaviour>()).FirstOrDefault(script => script.GetType()
+            .GetMethod(command, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly, Type.EmptyTypes) != null) is MonoBehaviour button)
         {
             button.gameObject.SendMessage(command);
             Engine.Frame(FrameSeconds);
