@@ -63,12 +63,16 @@ public class MainMenu : MonoBehaviour
     }
     void Update()
     {
-        // The Android back key maps to Escape; it opens the quit panel from whatever panel is
-        // showing.
+        // The Android back key maps to Escape; it closes whatever panel is showing and opens the
+        // quit panel.
         if(Input.GetKeyDown(KeyCode.Escape))
         {
             _quit_panel.SetActive(true);
             _main_menu_panel.SetActive(false);
+            carselection_panel.SetActive(false);
+            _level_selection_panel.SetActive(false);
+            _Control_Selection_Panel.SetActive(false);
+            CreditPanel.SetActive(false);
 
             AdsManager.Instance.Nativealargedestroy();
             AdsManager.Instance.nativeaddLargetopleft();

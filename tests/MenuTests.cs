@@ -22,6 +22,8 @@ public class MenuTests
         Play();
         Assert.Equal(new[] { "Nativealargedestroy", "nativeaddLargetopleft" }, Ads(Then("key Escape")));
         Assert.True(On("_quit_panel") && !On("_main_menu_panel"));
+        Then("No", "Play", "key Escape", "No");
+        Assert.True(On("_main_menu_panel") && !On("carselection_panel"));
     }
 
     [Fact]
