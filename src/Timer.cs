@@ -23,8 +23,8 @@ public class Timer : MonoBehaviour
 
 		// Example: startTime 125 shows "2:5", since 125 / 60 is 2 and the seconds are not
 		// zero-padded.
-		string minutes = ((int) startTime / 60).ToString();
-		string seconds = (startTime % 60).ToString("f0");
+		string minutes = ((int) (startTime + 0.5f) / 60).ToString();
+		string seconds = ((int) (startTime + 0.5f) % 60).ToString();
 
 		timeText.text = minutes + ":" + seconds;
 
