@@ -79,6 +79,8 @@ public class _Complete_Manager : MonoBehaviour
     {
         yield return new WaitForSecondsRealtime(2);
 
+        // JointButton destroys the button while the car may still be in the trigger.
+        if (button != null)
         button.SetActive(true);
     }
 
