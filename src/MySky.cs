@@ -18,8 +18,8 @@ public class MySky : MonoBehaviour
 
     void ChangeMySkybox()
     {
-        int maxind = Random.Range(0, skyboxes.Length);
-        RenderSettings.skybox = skyboxes[maxind];
+        int index = Random.Range(0, skyboxes.Length);
+        RenderSettings.skybox = skyboxes[index];
 
     }
 }
