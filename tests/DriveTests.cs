@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using Xunit;
 using static Game;
 
-/// <summary>Jobs 11 to 18: the drive, scene 2, reached through a level button of the menu.</summary>
+/// <summary>The drive, scene 2, reached through a level button of the menu.</summary>
 public class DriveTests
 {
     const string FailAd = "FailAd_Heyzapp_Unity_Admob";

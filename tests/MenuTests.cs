@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static Game;
 
-/// <summary>Jobs 1 to 10: the main menu, scene 1.</summary>
+/// <summary>The main menu, scene 1.</summary>
 public class MenuTests
 {
     /// <summary>Which of the four (slct1 to slct4, or c1 to c4) are shown.</summary>
